@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class creditsButton : MonoBehaviour
+{
+    public string websiteURL = "https://pixabay.com/"; // Website to go to
+
+    public void OpenCredits()
+    {
+        Application.OpenURL(websiteURL);
+    }
+}
