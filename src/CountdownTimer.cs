@@ -34,8 +34,8 @@ public class CountdownTimer : MonoBehaviour
     {
         if (currentTime > 0)
         {
-            currentTime -= Time.deltaTime;
             UpdateTimerText();
+            currentTime -= Time.deltaTime;
 
             // Check if the timer should turn yellow or red
             if (currentTime <= yellowTime && currentTime > redTime)

@@ -58,6 +58,9 @@ public class cutsceneMC2 : MonoBehaviour
         UpdateResponseText(Message7);
 
         yield return new WaitForSeconds(3f);
+        UpdateResponseText(Message8);
+
+        yield return new WaitForSeconds(3f);
         UpdateResponseText(Message9);
 
         yield return new WaitForSeconds(3f);
