@@ -34,6 +34,7 @@ public static class Program
             Print("scene " + scene.buildIndex + " loaded");
             running = Build(scene.buildIndex);
         };
+        Application.quitting += () => running = false;
         SceneManager.LoadScene(0);
         Engine.Step();
         menu.StartGame(); // the menu's Start button

@@ -44,8 +44,7 @@ namespace UnityEngine
 
     public enum ForceMode2D
     {
-        Force,
-        Impulse
+        Impulse = 1
     }
 
     // No gravity and no contacts: Engine.Step moves the transform by velocity; the host delivers
@@ -56,9 +55,10 @@ namespace UnityEngine
 
         public Vector2 velocity { get; set; }
 
+        // An impulse, the only mode the scripts use, changes velocity by force / mass at once.
         public void AddForce(Vector2 force, ForceMode2D mode)
         {
-            velocity += mode == ForceMode2D.Impulse ? force / mass : force / mass * Time.deltaTime;
+            velocity += force / mass;
         }
     }
 
@@ -87,7 +87,6 @@ namespace UnityEngine
 
     public struct LayerMask
     {
-        public int value;
     }
 
     // Blank placeholder art.
