@@ -110,10 +110,7 @@ namespace UnityEngine
         // A fresh start: no objects, no time, no input, scene 0 and no handlers.
         public static void Reset()
         {
-            foreach (GameObject gameObject in objects.ToArray())
-            {
-                Object.Destroy(gameObject);
-            }
+            DestroyAll();
             routines.Clear();
             time = 0;
             frameCount = 0;
@@ -126,6 +123,14 @@ namespace UnityEngine
             gizmoLines.Clear();
             Application.Reset();
             SceneManager.Reset();
+        }
+
+        internal static void DestroyAll()
+        {
+            foreach (GameObject gameObject in objects.ToArray())
+            {
+                Object.Destroy(gameObject);
+            }
         }
 
         private static void ForEach(List<Component> live, Action<Component> call)

@@ -30,10 +30,7 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(int sceneBuildIndex)
         {
-            foreach (GameObject gameObject in Engine.objects.ToArray())
-            {
-                Object.Destroy(gameObject);
-            }
+            Engine.DestroyAll();
             activeScene = new Scene { buildIndex = sceneBuildIndex };
             sceneLoaded?.Invoke(activeScene, LoadSceneMode.Single);
         }
