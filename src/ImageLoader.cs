@@ -18,6 +18,7 @@ public class ImageLoader : MonoBehaviour
     public float interval = 5f; // Time interval between image displays
     private int currentImageIndex = 0;
     private bool finished = false;
+    private bool isLoading = false;
 
     private int sceneIndex;
 
@@ -33,8 +34,9 @@ public class ImageLoader : MonoBehaviour
 
     void Update()
     {
-        if(finished == true)
+        if(finished == true && !isLoading)
         {
+            isLoading = true;
             StartCoroutine(LoadScene(sceneIndex + 1));
         }
     }

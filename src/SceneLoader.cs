@@ -13,6 +13,7 @@ public class SceneLoader : MonoBehaviour
 {
     public int timeUpSceneIndex = 9; // endgame/time up scene index when time runs out
     private int sceneIndex;
+    private bool isLoading = false;
 
     public float transitionTime = 1f;
     public Animator transition;
@@ -26,8 +27,9 @@ public class SceneLoader : MonoBehaviour
     }
     void Update()
     {
-        if(timerScript.getCurerentTime() < 0f)
+        if(timerScript.getCurerentTime() < 0f && !isLoading)
         {
+            isLoading = true;
             // When the active build index is above 9, the failure target is changed to scene 0.
             if(sceneIndex > 9)
             {
@@ -39,8 +41,9 @@ public class SceneLoader : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D other)
     {
-        if(other.gameObject.CompareTag("Player"))
+        if(other.gameObject.CompareTag("Player") && !isLoading)
         {
+            isLoading = true;
             StartCoroutine(LoadScene(sceneIndex + 1));
         }
     }

@@ -12,6 +12,7 @@ public class badPlayer : MonoBehaviour
     public Text responseText;
     private bool hasResponded = false;
     private bool finishedTalk;
+    private bool isLoading;
     public Animator transition;
     private int sceneIndex;
 
@@ -29,8 +30,9 @@ public class badPlayer : MonoBehaviour
 
     private void Update()
     {
-        if (finishedTalk || Input.GetKeyDown(KeyCode.F))
+        if (!isLoading && (finishedTalk || Input.GetKeyDown(KeyCode.F)))
         {
+            isLoading = true;
             StartCoroutine(LoadScene(sceneIndex + 1));
         }
     }

@@ -20,6 +20,7 @@ public class cutsceneNPC : MonoBehaviour
     public Text responseText;  // Reference to the Text component for the response
     private bool hasResponded = false; // To track if the response has been displayed
     private bool finishedTalk;
+    private bool isLoading;
     public Animator transition;
     private int sceneIndex;
 
@@ -82,8 +83,9 @@ public class cutsceneNPC : MonoBehaviour
                 hasResponded = true;
             }
         }
-        if (finishedTalk || Input.GetKeyDown(KeyCode.F))
+        if (!isLoading && (finishedTalk || Input.GetKeyDown(KeyCode.F)))
         {
+            isLoading = true;
             StartCoroutine(LoadScene(sceneIndex + 1));  
         }
     }

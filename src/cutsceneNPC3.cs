@@ -22,6 +22,7 @@ public class cutsceneNPC3 : MonoBehaviour
     public Text responseText;  // Reference to the Text component for the response
     private bool hasResponded = false; // To track if the response has been displayed
     private bool finishedTalk;
+    private bool isLoading;
     public Animator transition;
     private int sceneIndex;
 
@@ -92,8 +93,9 @@ public class cutsceneNPC3 : MonoBehaviour
                 hasResponded = true;
             }
         }
-        if (finishedTalk || Input.GetKeyDown(KeyCode.F))
+        if (!isLoading && (finishedTalk || Input.GetKeyDown(KeyCode.F)))
         {
+            isLoading = true;
             StartCoroutine(LoadScene(sceneIndex+1));
         }
     }

@@ -13,6 +13,7 @@ public class goodPlayer : MonoBehaviour
     public Text responseText;  // Reference to the Text component for the response
     private bool hasResponded = false; // To track if the response has been displayed
     private bool finishedTalk;
+    private bool isLoading;
     public Animator transition;
     private int sceneIndex;
     void Start()
@@ -44,8 +45,9 @@ public class goodPlayer : MonoBehaviour
 
     private void Update()
     {
-        if (finishedTalk || Input.GetKeyDown(KeyCode.F))
+        if (!isLoading && (finishedTalk || Input.GetKeyDown(KeyCode.F)))
         {
+            isLoading = true;
             StartCoroutine(LoadScene(sceneIndex + 1));
       
         }

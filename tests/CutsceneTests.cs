@@ -85,6 +85,7 @@ public class CutsceneTests : SceneTest
         Assert.Equal(3, ActiveScene);
         Engine.Run(0.1f);
         Assert.Equal(4, ActiveScene);
+        Assert.Equal(new[] { "Start" }, transition.triggersSet);
     }
 
     [Theory]
@@ -99,8 +100,10 @@ public class CutsceneTests : SceneTest
 
         Engine.Press(KeyCode.F);
         Engine.Step();
+        Engine.Press(KeyCode.F);
+        Engine.Step();
 
-        Assert.Contains("Start", ((Animator)Field(cutscene, "transition")).triggersSet);
+        Assert.Equal(new[] { "Start" }, ((Animator)Field(cutscene, "transition")).triggersSet);
         Engine.Run((float)Field(cutscene, "transitionTime"));
         Assert.Equal(4, ActiveScene);
     }

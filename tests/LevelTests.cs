@@ -33,6 +33,7 @@ public class LevelTests : SceneTest
         Assert.Equal(1, ActiveScene);
         Engine.Run(intro.transitionTime);
         Assert.Equal(2, ActiveScene);
+        Assert.Equal(new[] { "Start" }, intro.transition.triggersSet);
     }
 
     [Fact]
@@ -120,7 +121,8 @@ public class LevelTests : SceneTest
         Assert.Equal(2, ActiveScene);
 
         exit.gameObject.SendMessage("OnTriggerEnter2D", player.GetComponent<CapsuleCollider2D>());
-        Assert.Contains("Start", exit.transition.triggersSet);
+        exit.gameObject.SendMessage("OnTriggerEnter2D", player.GetComponent<CapsuleCollider2D>());
+        Assert.Equal(new[] { "Start" }, exit.transition.triggersSet);
         Engine.Run(exit.transitionTime);
         Assert.Equal(3, ActiveScene);
     }
@@ -136,6 +138,7 @@ public class LevelTests : SceneTest
         Assert.Equal(scene, ActiveScene);
         Engine.Run(exit.transitionTime + 0.1f);
         Assert.Equal(timeUpScene, ActiveScene);
+        Assert.Equal(new[] { "Start" }, exit.transition.triggersSet);
     }
 
     private static PlayerMovement Runner()
