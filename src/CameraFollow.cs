@@ -6,11 +6,11 @@ public class CameraFollow : MonoBehaviour
     public float smoothSpeed = 0.125f; // Adjust this value to control the smoothness of the camera movement
     public float offset; // Offset variable
 
-    private Vector3 originaPosition; // Store the original position
+    private Vector3 originalPosition; // Store the original position
 
     private void Start()
     {
-        originaPosition = transform.position;
+        originalPosition = transform.position;
     }
 
     private void FixedUpdate()
@@ -27,7 +27,7 @@ public class CameraFollow : MonoBehaviour
         }
         else
         {
-            Vector3 smoothedPosition = Vector3.Lerp(transform.position, originaPosition, smoothSpeed);
+            Vector3 smoothedPosition = Vector3.Lerp(transform.position, originalPosition, smoothSpeed);
             transform.position = smoothedPosition;
         }
     }
